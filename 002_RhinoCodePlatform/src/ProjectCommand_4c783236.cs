@@ -4,10 +4,7 @@ using Rhino.DocObjects;
 using Rhino.Commands;
 using Rhino.Geometry;
 using Rhino.Input;
-using Rhino.Input.Custom;
 using Rhino.Display;
-using Rhino.Geometry.Intersect;
-using Rhino.NodeInCode;
 
 
 namespace RhinoCodePlatform

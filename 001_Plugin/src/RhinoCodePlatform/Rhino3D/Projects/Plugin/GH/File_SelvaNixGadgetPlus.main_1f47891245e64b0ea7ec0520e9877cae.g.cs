@@ -5,14 +5,11 @@ using System.Runtime;
 
 using Rhino;
 using Rhino.Geometry;
-using Rhino.Collections;
 using Rhino.DocObjects;
 using Rhino.Runtime;
 
 using Grasshopper;
 using Grasshopper.Kernel;
-using Grasshopper.Kernel.Data;
-using Grasshopper.Kernel.Types;
 
 namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {

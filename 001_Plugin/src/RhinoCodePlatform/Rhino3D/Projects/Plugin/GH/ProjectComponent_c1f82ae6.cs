@@ -31,7 +31,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         {
             // Base menu items come first so the script's entries are appended after them.
             base.AppendAdditionalComponentMenuItems(menu);
-            m_script?.AppendAdditionalMenuItems(this, menu);
+            m_script?.AppendAdditionalMenuItems(menu, this);
         }
         
         /// <summary>
