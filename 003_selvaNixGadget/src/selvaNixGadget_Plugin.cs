@@ -2,10 +2,8 @@ using Rhino;
 using Rhino.Commands;
 using Rhino.Display;
 using Rhino.DocObjects;
-using Rhino.FileIO;
 using Rhino.Geometry;
 using Rhino.Input;
-using Rhino.Input.Custom;
 using System;
 using System.IO;
 
@@ -31,6 +29,7 @@ namespace selvaNixGadget
             // The companion is loaded on the first idle tick instead of inside OnLoad, so this
             // load returns first; the handler removes itself so it runs once.
             RhinoApp.Idle += OnRhinoIdle;
+            Rhino.UI.Panels.RegisterPanel(this, typeof(AlignPanel.AlignPanel), GL.L.STR("Align"), typeof(AlignPanel.AlignPanel).Assembly, "selvaNixGadget.EmbeddedResources.x-centers.svg", Rhino.UI.PanelType.PerDoc);
             return Rhino.PlugIns.LoadReturnCode.Success;
         }
 

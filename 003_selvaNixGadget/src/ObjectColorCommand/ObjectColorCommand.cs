@@ -4,7 +4,6 @@ using Rhino.Display;
 using Rhino.DocObjects;
 using Rhino.Geometry;
 using Rhino.Input;
-using Rhino.Input.Custom;
 using Rhino.UI;
 using RhinoGadgetLibrary;
 using RhinoGadgetLibrary.Localization;
