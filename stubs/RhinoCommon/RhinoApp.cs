@@ -143,7 +143,7 @@ namespace Rhino.PlugIns
                     RhinoApp.s_commands.Add(command.EnglishName, command);
             }
 
-            s_loaded.Add(plugInId, path);
+            s_loaded.Add(plugInId, Path.GetFullPath(path));
             string errorMessage = "";
             if (plugIn.OnLoad(ref errorMessage) == LoadReturnCode.Success) return LoadPlugInResult.Success;
             RhinoApp.WriteLine(errorMessage);
