@@ -58,6 +58,8 @@ public class AlignPanelTests
             Assert.All(panel.Children.OfType<Button>(), b => Assert.Equal(enabled, b.Enabled));
         }
         Expect("3 objects selected", true);
+        Assert.All(panel.Children.OfType<ImageView>(), view => Assert.NotNull(view.Image));
+        Assert.All(panel.Children.OfType<Button>(), b => Assert.NotNull(b.Image));
         doc.Objects.First().Select(false);
         Expect("2 objects selected", true);
         doc.Objects.UnselectAll();

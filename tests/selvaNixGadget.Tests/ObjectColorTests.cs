@@ -58,7 +58,7 @@ public class ObjectColorTests
     [InlineData("1|")]           // an empty colour
     [InlineData("1")]            // the colour prompt cancelled
     [InlineData(null)]           // the objects prompt cancelled
-    public void UnreadableOrMissingAnswerFailsAndChangesNothing(string answers)
+    public void UnreadableOrMissingAnswerFailsAndChangesNothing(string? answers)
     {
         var (result, _, colours) = Run(answers?.Split('|') ?? new string[0]);
         Assert.Equal(Result.Failure, result);
