@@ -10,7 +10,7 @@ using Rhino.Geometry;
 
 namespace Grasshopper.Kernel
 {
-    public enum GH_Exposure { hidden = -1, primary = 2, secondary = 4, tertiary = 8 }
+    public enum GH_Exposure { primary = 2 }
 
     public class GH_Document { }
     public interface IGH_DataAccess { }

@@ -47,16 +47,15 @@ namespace Rhino
 namespace Rhino.Commands
 {
     public enum Result { Success = 0, Cancel = 1, Nothing = 2, Failure = 3, UnknownCommand = 4 }
-    public enum RunMode { Interactive = 0, Scripted = 1 }
+    public enum RunMode { Interactive = 0 }
 
     [Flags]
-    public enum Style { None = 0, Hidden = 1, ScriptRunner = 2, Transparent = 4 }
+    public enum Style { ScriptRunner = 2 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class CommandStyleAttribute : Attribute
     {
-        public CommandStyleAttribute(Style styles) { Styles = styles; }
-        public Style Styles { get; }
+        public CommandStyleAttribute(Style styles) { }
     }
 
     public abstract class Command
@@ -103,7 +102,7 @@ namespace Rhino.Input
 
 namespace Rhino.PlugIns
 {
-    public enum LoadReturnCode { Success = 1, ErrorShowDialog = 0, ErrorNoDialog = -1 }
+    public enum LoadReturnCode { Success = 1 }
     public enum LoadPlugInResult { Success = 0, SuccessAlreadyLoaded = 1, ErrorUnknown = 2 }
 
     public abstract class PlugIn
