@@ -134,4 +134,20 @@ public class AlignPanelTests
         Assert.Equal(expected, (At(boxes[2].Min, axis) + At(boxes[2].Max, axis)) / 2, 9);
         Assert.Equal(new[] { undoName }, doc.UndoRecordNames);
     }
+
+    [Theory]
+    [InlineData("center")]
+    [InlineData("gap")]
+    public void DistributeMovesAlongTheRotatedCPlane(string mode)
+    {
+        // The CPlane's X axis is the world's Y: centres 0, 3 and 10, each 2 wide, put the middle at 5.
+        RhinoDoc doc = Selected(B(0, -1, 0, 1, 1, 1), B(0, 2, 0, 1, 4, 1), B(0, 9, 0, 1, 11, 1));
+        doc.Views.ActiveView.ActiveViewport.SetConstructionPlane(new Plane(Point3d.Origin, new Vector3d(0, 1, 0), new Vector3d(-1, 0, 0)));
+        Panel panel = Open(doc);
+        panel.Children.OfType<RadioButtonList>().Last().SelectedKey = mode;
+
+        Click(panel, 3);
+
+        Assert.Equal("0,4,0", Box(doc.Objects.ElementAt(1)).Min.ToString());
+    }
 }

@@ -189,6 +189,15 @@ namespace selvaNixGadget.AlignPanel
             _distributeRbl.SelectedIndexChanged += OnDistributeRbl_IndexChanged;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The static events would otherwise keep the panel alive and update its disposed controls.
+            Rhino.RhinoDoc.SelectObjects -= OnSelectObjects;
+            Rhino.RhinoDoc.DeselectObjects -= OnDeselectObjects;
+            Rhino.RhinoDoc.DeselectAllObjects -= OnDeselectAllObjects;
+            base.Dispose(disposing);
+        }
+
         private void EnableAlignButtons(bool b_enable)
         {
             // The axis icons are disabled along with the buttons so the whole grid greys out
@@ -346,17 +355,17 @@ namespace selvaNixGadget.AlignPanel
 
                 if (c_direction == 'X')
                 {
-                    axis = RhinoGadgetLibrary.RhinoCommonLib.RCL.VectorCreate(new Rhino.Geometry.Point3d(1, 0, 0), Rhino.Geometry.Point3d.Origin);
+                    axis = plane.XAxis;
                     num = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X;
                 }
                 else if (c_direction == 'Y')
                 {
-                    axis = RhinoGadgetLibrary.RhinoCommonLib.RCL.VectorCreate(new Rhino.Geometry.Point3d(0, 1, 0), Rhino.Geometry.Point3d.Origin);
+                    axis = plane.YAxis;
                     num = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y;
                 }
                 else
                 {
-                    axis = RhinoGadgetLibrary.RhinoCommonLib.RCL.VectorCreate(new Rhino.Geometry.Point3d(0, 0, 1), Rhino.Geometry.Point3d.Origin);
+                    axis = plane.ZAxis;
                     num = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z;
                 }
 
@@ -444,17 +453,17 @@ namespace selvaNixGadget.AlignPanel
 
                 if (c_direction == 'X')
                 {
-                    axis = RhinoGadgetLibrary.RhinoCommonLib.RCL.VectorCreate(new Rhino.Geometry.Point3d(1, 0, 0), Rhino.Geometry.Point3d.Origin);
+                    axis = plane.XAxis;
                     num = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X;
                 }
                 else if (c_direction == 'Y')
                 {
-                    axis = RhinoGadgetLibrary.RhinoCommonLib.RCL.VectorCreate(new Rhino.Geometry.Point3d(0, 1, 0), Rhino.Geometry.Point3d.Origin);
+                    axis = plane.YAxis;
                     num = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y;
                 }
                 else
                 {
-                    axis = RhinoGadgetLibrary.RhinoCommonLib.RCL.VectorCreate(new Rhino.Geometry.Point3d(0, 0, 1), Rhino.Geometry.Point3d.Origin);
+                    axis = plane.ZAxis;
                     num = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z;
                 }
 
