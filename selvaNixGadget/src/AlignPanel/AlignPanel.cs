@@ -219,12 +219,12 @@ namespace selvaNixGadget.AlignPanel
             {
                 // The trailing spaces in the text widen the label so the layout does not shrink
                 // when the count changes.
-                _selectionLbl.Text = $"{GL.L.STR("{0} object selected                      ", cnt)}";
+                _selectionLbl.Text = GL.L.STR("{0} object selected                      ", cnt);
                 EnableAlignButtons(false);
             }
             else
             {
-                _selectionLbl.Text = $"{GL.L.STR("{0} objects selected                     ", cnt)}";
+                _selectionLbl.Text = GL.L.STR("{0} objects selected                     ", cnt);
                 EnableAlignButtons(true);
             }
         }
@@ -310,20 +310,20 @@ namespace selvaNixGadget.AlignPanel
             foreach (System.Collections.Generic.List<Rhino.DocObjects.RhinoObject> objs in listOfGrpObjs)
             {
                 Rhino.Geometry.BoundingBox bbx = RhinoGadgetLibrary.RhinoCommonLib.RCL.BoundingBox(objs, plane);
-                double num = 0;
+                double center = 0;
 
                 // In RhinoCommon, GetCorners()[0] is the box minimum. Corners 1, 3 and 4 are the
                 // corners one step along X, Y and Z respectively. The difference along that one
                 // coordinate is therefore the box size on that axis, and half of it added to the
                 // minimum gives the centre.
                 if (c_direction == 'X')
-                    num = ((bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X);
+                    center = ((bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X);
                 else if (c_direction == 'Y')
-                    num = ((bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y);
+                    center = ((bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y);
                 else
-                    num = ((bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z);
+                    center = ((bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z);
 
-                locs.Add(num);
+                locs.Add(center);
             }
 
             // The zip reads locs before the locs.Sort below, so each group is paired with its own
@@ -350,29 +350,29 @@ namespace selvaNixGadget.AlignPanel
             {
                 var objs = listOfGrpObjs[i];
                 var bbx = RhinoGadgetLibrary.RhinoCommonLib.RCL.BoundingBox(objs, plane);
-                double num = 0;
+                double center = 0;
                 Rhino.Geometry.Vector3d axis;
 
                 if (c_direction == 'X')
                 {
                     axis = plane.XAxis;
-                    num = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X;
+                    center = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X;
                 }
                 else if (c_direction == 'Y')
                 {
                     axis = plane.YAxis;
-                    num = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y;
+                    center = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y;
                 }
                 else
                 {
                     axis = plane.ZAxis;
-                    num = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z;
+                    center = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z;
                 }
 
                 double next = start + interval * i;
                 // The unit axis is scaled by the signed offset from the current centre to the
                 // target, so a group already at its slot moves by zero.
-                axis *= (next - num);
+                axis *= (next - center);
                 RhinoGadgetLibrary.RhinoCommonLib.RCL.MoveObjects(objs, axis);
             }
 
@@ -388,42 +388,42 @@ namespace selvaNixGadget.AlignPanel
             foreach (System.Collections.Generic.List<Rhino.DocObjects.RhinoObject> objs in listOfGrpObjs)
             {
                 Rhino.Geometry.BoundingBox bbx = RhinoGadgetLibrary.RhinoCommonLib.RCL.BoundingBox(objs, plane);
-                double num = 0;
+                double center = 0;
                 double width = 0;
 
                 if (c_direction == 'X')
                 {
                     width = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X);
-                    num = width / 2 + bbx.GetCorners()[0].X;
+                    center = width / 2 + bbx.GetCorners()[0].X;
                 }
                 else if (c_direction == 'Y')
                 {
                     width = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y);
-                    num = width / 2 + bbx.GetCorners()[0].Y;
+                    center = width / 2 + bbx.GetCorners()[0].Y;
                 }
                 else
                 {
                     width = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z);
-                    num = width / 2 + bbx.GetCorners()[0].Z;
+                    center = width / 2 + bbx.GetCorners()[0].Z;
                 }
 
                 widths.Add(width);
-                locs.Add(num);
+                locs.Add(center);
             }
 
-            var pairs1 = listOfGrpObjs
+            var pairs = listOfGrpObjs
                 .Zip(locs, (objs, loc) => new { Obj = objs, Loc = loc })
                 .OrderBy(pair => pair.Loc)
                 .ToList();
-            listOfGrpObjs = pairs1.Select(pair => pair.Obj).ToList();
+            listOfGrpObjs = pairs.Select(pair => pair.Obj).ToList();
 
             // This zip must also read locs before the Sort below, so that each width stays paired
             // with its own group's centre. Both zips rely on that unsorted order.
-            var pairs2 = widths
+            var widthPairs = widths
                 .Zip(locs, (width, loc) => new { Width = width, Loc = loc })
                 .OrderBy(pair => pair.Loc)
                 .ToList();
-            widths = pairs2.Select(pair => pair.Width).ToList();
+            widths = widthPairs.Select(pair => pair.Width).ToList();
 
             // Sort only after both zips: once sorted, locs no longer lines up with the groups or
             // widths in their original order. After sorting, locs[i], widths[i] and
@@ -448,23 +448,23 @@ namespace selvaNixGadget.AlignPanel
             {
                 var objs = listOfGrpObjs[i];
                 var bbx = RhinoGadgetLibrary.RhinoCommonLib.RCL.BoundingBox(objs, plane);
-                double num = 0;
+                double center = 0;
                 Rhino.Geometry.Vector3d axis;
 
                 if (c_direction == 'X')
                 {
                     axis = plane.XAxis;
-                    num = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X;
+                    center = (bbx.GetCorners()[1].X - bbx.GetCorners()[0].X) / 2 + bbx.GetCorners()[0].X;
                 }
                 else if (c_direction == 'Y')
                 {
                     axis = plane.YAxis;
-                    num = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y;
+                    center = (bbx.GetCorners()[3].Y - bbx.GetCorners()[0].Y) / 2 + bbx.GetCorners()[0].Y;
                 }
                 else
                 {
                     axis = plane.ZAxis;
-                    num = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z;
+                    center = (bbx.GetCorners()[4].Z - bbx.GetCorners()[0].Z) / 2 + bbx.GetCorners()[0].Z;
                 }
 
                 // Each group is placed one gap past the previous group's far edge. cur holds the
@@ -472,7 +472,7 @@ namespace selvaNixGadget.AlignPanel
                 // 7 + 2 = 10. That leaves a gap of 7 on each side, from edge 1 to edge 8 and from
                 // edge 12 to edge 19.
                 double next = cur + widths[i - 1] / 2 + interval + widths[i] / 2;
-                axis *= (next - num);
+                axis *= (next - center);
                 RhinoGadgetLibrary.RhinoCommonLib.RCL.MoveObjects(objs, axis);
 
                 cur = next;

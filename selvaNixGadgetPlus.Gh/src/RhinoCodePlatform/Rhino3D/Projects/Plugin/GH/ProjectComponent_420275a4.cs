@@ -50,13 +50,13 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin
             }
 
             // System handler for the RegisterInputParams call
-            protected override void RegisterInputParams(Grasshopper.Kernel.GH_Component.GH_InputParamManager @as)
+            protected override void RegisterInputParams(Grasshopper.Kernel.GH_Component.GH_InputParamManager pManager)
             {
 
             }
 
             // System handler for the RegisterOutputParams call
-            protected override void RegisterOutputParams(Grasshopper.Kernel.GH_Component.GH_OutputParamManager @as)
+            protected override void RegisterOutputParams(Grasshopper.Kernel.GH_Component.GH_OutputParamManager pManager)
             {
 
             }

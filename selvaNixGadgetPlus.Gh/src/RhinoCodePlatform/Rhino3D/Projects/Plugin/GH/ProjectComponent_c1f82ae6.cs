@@ -75,9 +75,9 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 
         /// <summary>
         /// With no script loaded, an empty box is returned so the preview contributes nothing to
-        /// viewport clipping; otherwise the script's result is cast to BoundingBox.
+        /// viewport clipping; otherwise the script's box is returned.
         /// </summary>
-        public override BoundingBox ClippingBox => m_script == null ? BoundingBox.Empty : (BoundingBox)m_script.GetClipBox(this);
+        public override BoundingBox ClippingBox => m_script == null ? BoundingBox.Empty : m_script.GetClipBox(this);
         public override void DrawViewportWires(IGH_PreviewArgs args)
         {
             m_script?.DrawWires(this, args);
